@@ -287,7 +287,7 @@ public class MenuManager1 : MonoBehaviour
     {
         VehicleNo = 1;
     }
-    public void Vehiclethree()
+    public void VehicleThree()
     {
         VehicleNo = 2;
     }

@@ -26,7 +26,7 @@ public class UISlider : MonoBehaviour
 public abstract class UITweener : MonoBehaviour
 {
 	public float duration = 1;
-	public float factor;
+	float factor;
 	int direction;
 
 	public void PlayForward () => direction = 1;

@@ -10,9 +10,8 @@ public class VolumeControl : MonoBehaviour
         GetComponent<AudioSource>().Play();
         if (Slider)
         {
-            GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("CurVol");
+            GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("CurVol", 1);
             Slider.value = GetComponent<AudioSource>().volume;
-            Slider.value = 1;
         }
         else
         {

@@ -25,7 +25,7 @@ namespace UnityEngine
 
 		public static int GetInt (string key) => int.TryParse (GetString (key), out var v) ? v : 0;
 
-		public static float GetFloat (string key) => float.TryParse (GetString (key), NumberStyles.Float, CultureInfo.InvariantCulture, out var v) ? v : 0;
+		public static float GetFloat (string key, float defaultValue = 0) => float.TryParse (GetString (key), NumberStyles.Float, CultureInfo.InvariantCulture, out var v) ? v : defaultValue;
 
 		public static string GetString (string key) => values.GetValueOrDefault (key, "");
 

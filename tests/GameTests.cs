@@ -132,10 +132,16 @@ public class GameTests
 	{
 		Application.LoadLevel (4);
 		Engine.Frame ();
+		Assert.Equal (1, Get<AudioSource> ("VolumeControl").volume);
 		Host.Do ("slider 0.3");
 		Assert.Equal (0.3f, Get<AudioSource> ("VolumeControl").volume);
 		Application.Quit ();
 		Assert.Contains ("CurVol=0.3", File.ReadAllText (PlayerPrefs.file));
+
+		Application.LoadLevel (4);
+		Engine.Run (1);
+		Assert.Equal (0.3f, Get<UISlider> ("Slider").value);
+		Assert.Equal (0.3f, Get<AudioSource> ("VolumeControl").volume);
 
 		Application.LoadLevel (4);
 		Get<VolumeControl> ("VolumeControl").Slider = null;

@@ -1,4 +1,4 @@
-// One test a job of the game, through the example's scenes and the engine stand-in, as the example runs them.
+// Tests of the game scripts, each through the example's scenes and the engine stand-in, as the example runs them.
 using System;
 using System.IO;
 using System.Linq;
